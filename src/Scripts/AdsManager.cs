@@ -132,6 +132,7 @@ public class AdsManager : MonoBehaviour {
 
 	void updateBalance(double amount, string currencyName){
 		MobileNativeMessage msg = new MobileNativeMessage("Awesome", "Yo have earned the double gold");
+		GameManager.instance.gameTotalScore += GameManager.instance.levelCompletionScore;
 		GameManager.instance.levelCompletionScore += GameManager.instance.levelCompletionScore; 
 		PreferenceManager.gold = (long)GameManager.instance.gameTotalScore;
 	}
