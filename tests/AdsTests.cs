@@ -29,28 +29,29 @@ public class AdsTests : SceneTest {
 	}
 
 	[Fact]
-	public void EveryFourthInterstitialAddsAnAppLovinOne() {
+	public void EveryFourthInterstitialIsAnAppLovinOneInstead() {
 		AdsManager ads = Ads();
 		string shown = "";
-		for (int i = 1; i <= 7; i++) {
+		for (int i = 1; i <= 8; i++) {
 			ads.ShowInterstitial();
 			shown += Count("AppLovin interstitial shown");
 		}
-		Assert.Equal("0001112", shown);
-		Assert.Equal(7, Count("AdMob interstitial shown"));
+		Assert.Equal("00011112", shown);
+		Assert.Equal(6, Count("AdMob interstitial shown"));
 	}
 
 	[Fact]
 	public void RewardedVideoDoublesTheLevelGoldAndLoadsAgain() {
+		PreferenceManager.gold = 1000;
 		AdsManager ads = Ads();
 		GameManager game = Scene.Level(false, 60);
 		Host.Advance(10);
 		game.HandleGameOver(true);
-		Assert.Equal(100L, PreferenceManager.gold);
+		Assert.Equal(1100L, PreferenceManager.gold);
 
 		ads.ShowAppLovinIncentivizedAd();
 		Host.Advance(0);
-		Assert.Equal((200f, 200f, 200L), (game.levelCompletionScore, game.gameTotalScore, PreferenceManager.gold));
+		Assert.Equal((200f, 200f, 1200L), (game.levelCompletionScore, game.gameTotalScore, PreferenceManager.gold));
 		Assert.False(ads.isRewardAdReady);
 		Host.Advance(0);
 		Assert.True(ads.isRewardAdReady);

@@ -60,6 +60,7 @@ public class LevelTests : SceneTest {
 
 	[Fact]
 	public void WonLevelKeepsTheBestTimeAndPaysItsGoldOnce() {
+		PreferenceManager.gold = 1000;
 		GameManager game = Scene.Level(false, 60);
 		game.bonusScore = 5;
 		Host.Advance(12);
@@ -69,10 +70,10 @@ public class LevelTests : SceneTest {
 		Assert.Equal(12f, PlayerPrefs.GetFloat(game.levelID));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level1_completed"));
 		Assert.Contains("Playing LevelComplete", log.ToString());
-		Assert.Equal((100f, 105f, 105L), (game.levelCompletionScore, game.gameTotalScore, PreferenceManager.gold));
+		Assert.Equal((100f, 105f, 1105L), (game.levelCompletionScore, game.gameTotalScore, PreferenceManager.gold));
 
 		game.HandleGameOver(true);
-		Assert.Equal((100f, 105L), (game.levelCompletionScore, PreferenceManager.gold));
+		Assert.Equal((100f, 1105L), (game.levelCompletionScore, PreferenceManager.gold));
 
 		//A slower win keeps the best time
 		GameManager.instance = null;

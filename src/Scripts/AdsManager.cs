@@ -134,7 +134,7 @@ public class AdsManager : MonoBehaviour {
 		MobileNativeMessage msg = new MobileNativeMessage("Awesome", "Yo have earned the double gold");
 		GameManager.instance.gameTotalScore += GameManager.instance.levelCompletionScore;
 		GameManager.instance.levelCompletionScore += GameManager.instance.levelCompletionScore; 
-		PreferenceManager.gold = (long)GameManager.instance.gameTotalScore;
+		PreferenceManager.gold += (long)(GameManager.instance.levelCompletionScore / 2);
 	}
 
 	public void ShowAppLovinIncentivizedAd()
@@ -177,6 +177,7 @@ public class AdsManager : MonoBehaviour {
 		if(interstitialPlayCount == 3){
 			interstitialPlayCount = 0;
 			ShowAppLovinInterstitial();
+			return;
 		}
 		Debug.Log("ShowInterstitial-------------------");
 			if (GoogleMobileAd.IsInterstitialReady) {

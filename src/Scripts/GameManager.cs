@@ -137,7 +137,7 @@ public class GameManager : MonoBehaviour {
 				MadLevelManager.MadLevelProfile.SetCompleted(MadLevelManager.MadLevel.currentLevelName, true);
 				levelCompletionScore += rewardGold;
 				gameTotalScore = bonusScore + ghostHunterScore + orbTowerScore + portalScore + levelCompletionScore;
-				PreferenceManager.gold = (long)gameTotalScore;
+				PreferenceManager.gold += (long)gameTotalScore;
 			}else{
 				NGUITools.PlaySound(levelFailedAudioClip, 1f);
 			}
