@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour {
 	public string levelMessage =  string.Empty;
 
 	public float gameplayTime = 60;
-	float intGameplayTime =  60;
+	float initialGameplayTime =  60;
 	public int rewardGold = 100;
 	#endregion
 
@@ -72,9 +72,9 @@ public class GameManager : MonoBehaviour {
 		Game.SetGameState(GameState.Init);
 		levelCompletionScore = 0;
 
-		intGameplayTime = gameplayTime;
+		initialGameplayTime = gameplayTime;
 		if(!PlayerPrefs.HasKey(levelID)){
-			PlayerPrefs.SetFloat(levelID, intGameplayTime);
+			PlayerPrefs.SetFloat(levelID, initialGameplayTime);
 		}
 
 		MNP.HidePreloader();
@@ -127,7 +127,7 @@ public class GameManager : MonoBehaviour {
 			gameCompletedSuccessfully = won;
 			if(won){
 
-				remainingTime = Mathf.Abs(gameplayTime - intGameplayTime);
+				remainingTime = Mathf.Abs(gameplayTime - initialGameplayTime);
 				// set the best time
 				if (PlayerPrefs.GetFloat(levelID) > remainingTime)
 				{
