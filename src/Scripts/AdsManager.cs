@@ -38,28 +38,28 @@ public class AdsManager : MonoBehaviour {
 	#region Event Handling
 	void OnEnable(){
 		GoogleMobileAd.OnInterstitialLoaded+=HandleOnInterstitialLoaded;
-		GoogleMobileAd.OnInterstitialClosed+=OnInterstisialsClosed;
-		GoogleMobileAd.OnInterstitialOpened+=OnInterstisialsOpen;
+		GoogleMobileAd.OnInterstitialClosed+=OnInterstitialsClosed;
+		GoogleMobileAd.OnInterstitialOpened+=OnInterstitialsOpen;
 		GoogleMobileAd.OnInterstitialFailedLoading+=OnInterstitialFailedToLoad;
 	}
 	
 	void OnDisable(){
 		GoogleMobileAd.OnInterstitialLoaded-=HandleOnInterstitialLoaded;
-		GoogleMobileAd.OnInterstitialClosed-=OnInterstisialsClosed;
-		GoogleMobileAd.OnInterstitialOpened-=OnInterstisialsOpen;
+		GoogleMobileAd.OnInterstitialClosed-=OnInterstitialsClosed;
+		GoogleMobileAd.OnInterstitialOpened-=OnInterstitialsOpen;
 		GoogleMobileAd.OnInterstitialFailedLoading-=OnInterstitialFailedToLoad;
 	}
 
 	void HandleOnInterstitialLoaded ()
 	{
 	}
-	void OnInterstisialsOpen ()
+	void OnInterstitialsOpen ()
 	{	
 		
 	
 	}
 	
-	void OnInterstisialsClosed ()
+	void OnInterstitialsClosed ()
 	{
 
 	}
@@ -107,9 +107,9 @@ public class AdsManager : MonoBehaviour {
 		if(ev.Contains("REWARDAPPROVEDINFO")){
 			char[] delimiter = {'|'};
 			string[] split = ev.Split(delimiter);
-			double ammount = double.Parse(split[1]);
+			double amount = double.Parse(split[1]);
 			string currency = split[2];
-			updateBalance(ammount, currency);
+			updateBalance(amount, currency);
 		}
 		else if(ev.Contains("LOADEDREWARDED")) {
 			if(onRewardVideoLoadedEvent != null){

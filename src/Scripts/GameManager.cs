@@ -105,7 +105,7 @@ public class GameManager : MonoBehaviour {
 		int seconds = Mathf.FloorToInt(gameplayTime - minutes * 60);
 		formattedTime = string.Format("{0:0}:{1:00}", minutes, seconds);
 		
-		uiControls.UdpateTimer(gameplayTime);
+		uiControls.UpdateTimer(gameplayTime);
 	}
 
 	public void TweenOnUpdate(){

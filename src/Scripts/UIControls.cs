@@ -21,7 +21,7 @@ public class UIControls : MonoBehaviour {
 		GameManager.instance.StartGame();
 	}
 
-	public void UdpateTimer(float time){
+	public void UpdateTimer(float time){
 		timerLabel.text = GameManager.instance.formattedTime;
 		if(time <= 0){
 			GameManager.instance.HandleGameOver(false);
