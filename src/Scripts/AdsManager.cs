@@ -105,8 +105,7 @@ public class AdsManager : MonoBehaviour {
 		Debug.Log("onAppLovinEventReceived : "+ ev);
 
 		if(ev.Contains("REWARDAPPROVEDINFO")){
-			char[] delimiter = {'|'};
-			string[] split = ev.Split(delimiter);
+			string[] split = ev.Split('|');
 			double amount = double.Parse(split[1]);
 			string currency = split[2];
 			updateBalance(amount, currency);
@@ -131,7 +130,7 @@ public class AdsManager : MonoBehaviour {
 	}
 
 	void updateBalance(double amount, string currencyName){
-		MobileNativeMessage msg = new MobileNativeMessage("Awesome", "Yo have earned the double gold");
+		new MobileNativeMessage("Awesome", "Yo have earned the double gold");
 		GameManager.instance.gameTotalScore += GameManager.instance.levelCompletionScore;
 		GameManager.instance.levelCompletionScore += GameManager.instance.levelCompletionScore; 
 		PreferenceManager.gold += (long)(GameManager.instance.levelCompletionScore / 2);
@@ -148,7 +147,7 @@ public class AdsManager : MonoBehaviour {
 		{
 			Debug.Log("No Ads To Show");
 
-			MobileNativeMessage msg = new MobileNativeMessage("Oops", "No Ads to Display");
+			new MobileNativeMessage("Oops", "No Ads to Display");
 			
 			MNP.ShowPreloader("Loading", "Please Wait");
 			Application.LoadLevel("MainMenu");

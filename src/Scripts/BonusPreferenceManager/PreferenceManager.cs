@@ -24,8 +24,7 @@ public class PreferenceManager : MonoBehaviour {
 			return PlayerPrefs.GetFloat("sensitivity");
 		}
 		set{
-			float speed = Mathf.Clamp(value, 0.3f, 1.0f);
-			PlayerPrefs.SetFloat("sensitivity", speed);
+			PlayerPrefs.SetFloat("sensitivity", Mathf.Clamp(value, 0.3f, 1.0f));
 		}
 	}	
 	public static long gold{
