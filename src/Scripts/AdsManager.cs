@@ -132,8 +132,8 @@ public class AdsManager : MonoBehaviour {
 	void updateBalance(double amount, string currencyName){
 		new MobileNativeMessage("Awesome", "Yo have earned the double gold");
 		GameManager.instance.gameTotalScore += GameManager.instance.levelCompletionScore;
+		PreferenceManager.gold += (long)GameManager.instance.levelCompletionScore;
 		GameManager.instance.levelCompletionScore += GameManager.instance.levelCompletionScore; 
-		PreferenceManager.gold += (long)(GameManager.instance.levelCompletionScore / 2);
 	}
 
 	public void ShowAppLovinIncentivizedAd()
